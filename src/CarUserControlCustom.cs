@@ -29,6 +29,7 @@ public class CarUserControlCustom : MonoBehaviour
 		// get the car controller
 		m_Car = GetComponent<CarController>();
 		carRigidbody = GetComponent<Rigidbody>();
+		characterInput = FindObjectOfType<InputManager>();
 	}
 
 

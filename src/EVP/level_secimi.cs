@@ -19,9 +19,9 @@ public class level_secimi : MonoBehaviour {
 
 	void Awake ()
 	{
-		// LevelsButton.LevelIndex is 1-based: level n uses lvl[n-1]. A value of 0 passes this
-		// check, but lvl[-1] would then throw.
-		if(LevelsButton.LevelIndex>=0)
+		// LevelsButton.LevelIndex is 1-based: level n uses lvl[n-1]. 0 (a button whose name is not
+		// a number) and -1 (no level chosen) build no level.
+		if(LevelsButton.LevelIndex>=1)
 		{
 			
 			// Every level and city is placed at the world origin, so the prefabs must already be
