@@ -44,8 +44,7 @@ namespace UnityEngine
 			scenes[index].build ();
 			building = false;
 			foreach (GameObject go in GameObject.all.ToArray ())
-				foreach (Behaviour b in go.GetComponents<Behaviour> ())
-					if (go.activeInHierarchy) b.Activate ();
+				foreach (Behaviour b in go.GetComponents<Behaviour> ()) b.Activate ();
 		}
 
 		public static void Frame (float dt)
