@@ -137,7 +137,7 @@ public static class Program
 			b.sol = slots[1];
 			b.sag = slots[2];
 			if (i > 1) Make ("lock", button).AddComponent<LockLevels> ();
-			if (i > 0) { Label ("time", button); button.transform.Find ("time").gameObject.AddComponent<ShowTime> (); }
+			if (i > 0) Label ("time", button).gameObject.AddComponent<ShowTime> ();
 		}
 	}
 

@@ -85,7 +85,7 @@ namespace UnityEngine
 		static void Each (Behaviour[] all, string message)
 		{
 			foreach (Behaviour b in all)
-				if (b.on && b.started && !b.destroyed) b.Send (message);
+				if (b.on && b.started) b.Send (message);
 		}
 
 		internal static void Run (MonoBehaviour owner, IEnumerator steps)
