@@ -75,11 +75,11 @@ public class GameManager : MonoBehaviour
 			{
 				neden.text = "Mission Failed";
 			}
-			else if (Time.timeSinceLevelLoad > 300)
+			else if (neden != null && Time.timeSinceLevelLoad > 300)
 			{
 				neden.text = "Time Is Up";
 			}
-			else
+			else if (neden != null)
 			{
 				neden.text = "Crashed";
 			}

@@ -236,6 +236,13 @@ public class LevelTests
 		Assert.Null (Host.Find ("gameOver"));
 		Player.Frame (1);
 		Assert.Equal ("Time Is Up", Host.Get<Text> ("neden").text);
+
+		// A panel without a reason text still ends the game.
+		Host.PlayLevel (1);
+		Host.Get<GameManager> ("GameManager").neden = null;
+		Host.Trigger ("fail", "Enter", "car0");
+		Player.Wait (0.04f);
+		Assert.NotNull (Host.Find ("gameOver"));
 	}
 
 	[Fact]
