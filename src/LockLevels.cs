@@ -12,15 +12,12 @@ public class LockLevels : MonoBehaviour
 		// The parent named "3" checks "l_2". A non-numeric name leaves i at 0, which becomes -1,
 		// and the key "l_-1" is never set.
 		levelName = transform.parent.name;
-		if (!int.TryParse(levelName, out i))
-		{
-			
-		}
+		int.TryParse(levelName, out i);
 		
 		i--;
 		
 		lvl = "l_" + i;
-		if (float.Parse (PlayerPrefs.GetInt(lvl,0).ToString()) != 0)
+		if (PlayerPrefs.GetInt(lvl,0) != 0)
 		{
 			Destroy(this.gameObject);
 		}

@@ -13,10 +13,7 @@ public class ShowTime : MonoBehaviour
 		time = GetComponent<Text>();
 		
 		levelName = transform.parent.name;
-		if (!int.TryParse(levelName, out i))
-		{
-			
-		}
+		int.TryParse(levelName, out i);
 		
 		tm = "t_" + i;
 		// Shows the stored time for the level named by the parent, or 0 if it was never finished.
