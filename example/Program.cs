@@ -40,32 +40,32 @@ public static class Program
 		Player.scenes.Add (("Drive", DriveScene));
 	}
 
-	static void Run (string[] a)
+	static void Run (string[] words)
 	{
-		switch (a[0])
+		switch (words[0])
 		{
-			case "load": Player.Load (int.Parse (a[1])); break;
-			case "send": Find (a[1]).SendMessage (a[2]); break;
+			case "load": Player.Load (int.Parse (words[1])); break;
+			case "send": Find (words[1]).SendMessage (words[2]); break;
 			case "slide":
-				Find (a[1]).GetComponent<Slider> ().value = Number (a[2]);
+				Find (words[1]).GetComponent<Slider> ().value = Number (words[2]);
 				// The sound slider's change event is wired to Menu.Slider_Sound.
-				if (a[1] == "sound") Find ("Menu").SendMessage ("Slider_Sound");
+				if (words[1] == "sound") Find ("Menu").SendMessage ("Slider_Sound");
 				break;
-			case "hold": Input.held.Add (Enum.Parse<KeyCode> (a[1])); break;
-			case "release": Input.held.Remove (Enum.Parse<KeyCode> (a[1])); break;
-			case "press": Input.down.Add (Enum.Parse<KeyCode> (a[1])); break;
+			case "hold": Input.held.Add (Enum.Parse<KeyCode> (words[1])); break;
+			case "release": Input.held.Remove (Enum.Parse<KeyCode> (words[1])); break;
+			case "press": Input.down.Add (Enum.Parse<KeyCode> (words[1])); break;
 			case "touch":
-				Input.touches = a[1] == "none" ? new Touch[0]
-					: new[] { new Touch { position = new Vector2 (Number (a[1]), Number (a[2])), phase = Enum.Parse<TouchPhase> (a[3]) } };
+				Input.touches = words[1] == "none" ? new Touch[0]
+					: new[] { new Touch { position = new Vector2 (Number (words[1]), Number (words[2])), phase = Enum.Parse<TouchPhase> (words[3]) } };
 				break;
-			case "tilt": Input.acceleration = new Vector3 (Number (a[1]), 0, 0); break;
+			case "tilt": Input.acceleration = new Vector3 (Number (words[1]), 0, 0); break;
 			case "enter": case "stay": case "exit":
-				Find (a[1]).SendMessage ("OnTrigger" + char.ToUpper (a[0][0]) + a[0].Substring (1), Find (a[2]).GetComponent<Collider> ());
+				Find (words[1]).SendMessage ("OnTrigger" + char.ToUpper (words[0][0]) + words[0].Substring (1), Find (words[2]).GetComponent<Collider> ());
 				break;
-			case "hit": Find (a[1]).SendMessage ("OnCollisionEnter", new Collision (Find (a[2]))); break;
-			case "wait": Player.Wait (Number (a[1])); break;
+			case "hit": Find (words[1]).SendMessage ("OnCollisionEnter", new Collision (Find (words[2]))); break;
+			case "wait": Player.Wait (Number (words[1])); break;
 			case "show": Show (); break;
-			default: Console.WriteLine ("unknown command: " + a[0]); break;
+			default: Console.WriteLine ("unknown command: " + words[0]); break;
 		}
 	}
 

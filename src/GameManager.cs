@@ -47,17 +47,17 @@ public class GameManager : MonoBehaviour
 			levelFinish.SetActive(true);
 			Reset();
 			
-			int a = (int)Time.timeSinceLevelLoad;
+			int seconds = (int)Time.timeSinceLevelLoad;
 
 			level.text = string.Empty +LevelsButton.LevelIndex;
 			parked.text= string.Empty +lvl.araclar.Length;
-			time.text = string.Empty +a;
+			time.text = string.Empty +seconds;
 			
 			
 			// l_N marks level N done, and LockLevels unlocks N+1 from it. t_N keeps this run's
 			// whole seconds and overwrites any earlier value.
 			PlayerPrefs.SetInt("l_" +LevelsButton.LevelIndex, 1);
-			PlayerPrefs.SetInt("t_" +LevelsButton.LevelIndex, a);
+			PlayerPrefs.SetInt("t_" +LevelsButton.LevelIndex, seconds);
 			updateCheck = false;
 		}
 	}

@@ -20,7 +20,7 @@ public class Level : MonoBehaviour
 	GameObject car;
 	Rigidbody engineRpm;
 	VehicleManager vm;
-	int a = 0;
+	int parkedCars = 0;
 	public GameObject control;
 	
 	public static bool isFinishedLevel;
@@ -69,22 +69,21 @@ public class Level : MonoBehaviour
 			// The flag is cleared so one parked car is counted once.
 			Finish_Destroy.isFinished = false;
 			
-			a += 1;
-			// a counts the cars parked so far. When it reaches araclar.Length, the level is
-			// finished.
-			if (a == araclar.Length)
+			parkedCars += 1;
+			// When every car in araclar is parked, the level is finished.
+			if (parkedCars == araclar.Length)
 			{
 				isFinishedLevel = true;
 			}
 			else
 			{
-				vm.driver[araclar[a-1]].SetActive(false);
-				NextVehicle(a);
+				vm.driver[araclar[parkedCars-1]].SetActive(false);
+				NextVehicle(parkedCars);
 			}
 		}
 	}
 	
-	void NextVehicle(int a)
+	void NextVehicle(int parkedCars)
 	{
 		if (araclar.Length < 2)
 		{
@@ -103,7 +102,7 @@ public class Level : MonoBehaviour
 		EVP.VehicleStandardInput.fren = 0;
 		EVP.VehicleStandardInput.brake = 0;
 		
-		vm.driver[araclar[a]].SetActive(true);
+		vm.driver[araclar[parkedCars]].SetActive(true);
 		StartCoroutine(Wait());
 	}
 	
@@ -114,7 +113,7 @@ public class Level : MonoBehaviour
 		// A crash or time-out during the wait leaves the next car unselected.
 		if (GameManager.isGameOver == false)
 		{
-			vm.SelectVehicle(araclar[a]);
+			vm.SelectVehicle(araclar[parkedCars]);
 			control.SetActive(true);
 		}
 	}
