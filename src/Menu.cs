@@ -7,7 +7,7 @@ public class Menu : MonoBehaviour
 	public GameObject settings;
 	public Text settings_text;
 	public Slider sound;
-	int c;
+	int control;
 	
 	string face = "https://www.facebook.com/examplestudio.parking";
 	string youTube = "https://www.youtube.com/channel/YOUTUBE_CHANNEL_ID/videos";
@@ -17,12 +17,12 @@ public class Menu : MonoBehaviour
 	void Start () 
 	{
 		// 0 means Steering, 1 Arrow and 2 Tilt. Any other stored value is shown as Steering.
-		c = PlayerPrefs.GetInt("control", 0);
-		if (c == 2)
+		control = PlayerPrefs.GetInt("control", 0);
+		if (control == 2)
 		{
 			settings_text.text = "Tilt";
 		}
-		else if (c == 1)
+		else if (control == 1)
 		{
 			settings_text.text = "Arrow";
 		}
@@ -63,18 +63,18 @@ public class Menu : MonoBehaviour
 	public void Control()
 	{
 		// Cycles 0, 1, 2 and back to 0, saving each choice at once.
-		c++;
-		if (c > 2)
+		control++;
+		if (control > 2)
 		{
-			c = 0;
+			control = 0;
 		}
 		
-		if (c == 2)
+		if (control == 2)
 		{
 			settings_text.text = "Tilt";
 			PlayerPrefs.SetInt("control", 2);	
 		}
-		else if (c == 1)
+		else if (control == 1)
 		{
 			settings_text.text = "Arrow";
 			PlayerPrefs.SetInt("control", 1);

@@ -460,11 +460,11 @@ public class level_secimi : MonoBehaviour {
 	 /// The "_DiffuseColor" shader property must exist on every material in c_color, or the call
 	 /// has no visible effect.
 	 /// </summary>
-	 void SetColor (Material mat, byte i1, byte i2, byte i3, byte i4)
+	 void SetColor (Material mat, byte r, byte g, byte b, byte a)
 		 {
 			 // Color32 takes each channel as a byte from 0 to 255. For example, 255 corresponds to
 			 // 1.0 in a float Color.
-			 mat.SetColor ("_DiffuseColor", new Color32 (i1, i2, i3, i4));
+			 mat.SetColor ("_DiffuseColor", new Color32 (r, g, b, a));
 		 }
 
 }
